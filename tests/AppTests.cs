@@ -47,6 +47,22 @@ namespace SnakeGame.Tests
             Assert.NotEqual(Color.Green, panels[1][0].BackColor);
         }
 
+        [Fact]
+        public void runningIntoItsOwnBodyKillsTheSnake() {
+            Game game = new Game(grid(4, 4), new Label(), 4, 4);
+            Snake snake = new Snake(new Segment(0, 1), game);
+            snake.step();
+            snake.step();
+            snake.direction = Snake.Direction.DOWN;
+            snake.step();
+            snake.direction = Snake.Direction.LEFT;
+            snake.step();
+            Assert.False(snake.dead);
+            snake.direction = Snake.Direction.UP;
+            snake.step();
+            Assert.True(snake.dead);
+        }
+
         class Window : SnakeWindow
         {
             public Panel square(int x, int y) {

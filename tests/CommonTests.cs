@@ -86,6 +86,11 @@ namespace SnakeGame.Tests
             game.up();
             game.step();
             Assert.Equal(LocationStatus.SNAKE, game.getStatus(2, 3));
+            // two keys between steps: up is still a reverse of the last step down
+            game.right();
+            game.up();
+            game.step();
+            Assert.Equal(LocationStatus.SNAKE, game.getStatus(3, 3));
             Assert.False(game.gameover);
         }
 

@@ -77,10 +77,11 @@ namespace SnakeApp.Objects
         /// <param name="x">the X coordinate</param>
         /// <param name="y">the Y coordinate</param>
         public LocationStatus getStatus(int x, int y) {
-            // Only squares off the grid are walls; every square on it reports EMPTY, so the snake
-            // never dies by running into itself.
+            // Squares off the grid are walls; a green square on it holds the snake.
             if (x < 0 || x >= width || y < 0 || y >= height)
                 return LocationStatus.WALL;
+            if (displayGrid[x][y].BackColor == Color.Green)
+                return LocationStatus.SNAKE;
             return LocationStatus.EMPTY;
         }
 
@@ -106,7 +107,7 @@ namespace SnakeApp.Objects
         /// runs the snake game
         /// </summary>
         public void run() {
-            // One step every 100 ms, on the calling thread, until the snake hits a wall.
+            // One step every 100 ms, on the calling thread, until the snake hits a wall or itself.
             while (!snake.dead) {
                 Thread.Sleep(100);
                 snake.step();

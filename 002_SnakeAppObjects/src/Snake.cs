@@ -56,11 +56,12 @@ namespace SnakeApp.Objects
                     break;
             }
             Segment newHead = new Segment(x, y);
-            // The new head is added before the wall check, so a dead snake's list holds one square
-            // outside the grid.
+            // The new head is added before the check, so a dead snake's list holds the square it
+            // hit.
             segments.AddFirst(new LinkedListNode<Segment>(newHead));
-            // On a wall hit nothing is painted or trimmed, since add would index outside the grid.
-            if (game.getStatus(x, y) == Game.LocationStatus.WALL) {
+            // On a wall or body hit nothing is painted or trimmed, since add would index outside
+            // the grid and the trim would clear a square the head still holds.
+            if (game.getStatus(x, y) != Game.LocationStatus.EMPTY) {
                 dead = true;
             }
             else {

@@ -16,7 +16,7 @@ namespace SnakeApp.Objects
         const int squareSize = 15;
 
         /// <summary>
-        /// true while a game runs; Game.run sets it false when the snake leaves the grid
+        /// true while a game runs; Game.run sets it false when the snake dies
         /// </summary>
         public static bool running;
 

@@ -66,27 +66,27 @@ namespace SnakeGame.Common.Objects
             this.snake = new Snake(this);
         }
         /// <summary>
-        /// Reversing straight into the body is refused; turning to the current direction is a
-        /// no-op.
+        /// Reversing the last step's direction, straight into the body, is refused; turning to the
+        /// current direction is a no-op.
         /// </summary>
         public virtual void left()
         {
-            if (snake.direction != Snake.Direction.RIGHT)
+            if (snake.lastDirection != Snake.Direction.RIGHT)
                 snake.direction = Snake.Direction.LEFT;
         }
         public virtual void right()
         {
-            if (snake.direction != Snake.Direction.LEFT)
+            if (snake.lastDirection != Snake.Direction.LEFT)
                 snake.direction = Snake.Direction.RIGHT;
         }
         public virtual void up()
         {
-            if (snake.direction != Snake.Direction.DOWN)
+            if (snake.lastDirection != Snake.Direction.DOWN)
                 snake.direction = Snake.Direction.UP;
         }
         public virtual void down()
         {
-            if (snake.direction != Snake.Direction.UP)
+            if (snake.lastDirection != Snake.Direction.UP)
                 snake.direction = Snake.Direction.DOWN;
         }
         public virtual LocationStatus getStatus(int x, int y)

@@ -12,6 +12,10 @@ namespace SnakeGame.Common.Objects
             UP, DOWN, LEFT, RIGHT
         }
         public Direction direction;
+        /// <summary>
+        /// The direction of the last step taken; the game refuses a turn straight back against it.
+        /// </summary>
+        public Direction lastDirection = Direction.RIGHT;
         private IGame game;
         public bool dead;
         private int snakeLength;
@@ -43,6 +47,7 @@ namespace SnakeGame.Common.Objects
             game.add(segments.First.Value.X, segments.First.Value.Y);
 
             direction = Direction.RIGHT;
+            lastDirection = direction;
             snakeLength = 10;
         }
         public void step()
@@ -66,6 +71,7 @@ namespace SnakeGame.Common.Objects
                     x++;
                     break;
             }
+            lastDirection = direction;
             Segment newsegment = new Segment(x, y);
             // Head is added before the collision check, so a dead snake keeps the fatal cell in
             // its list.
