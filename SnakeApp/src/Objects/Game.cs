@@ -30,14 +30,14 @@ namespace SnakeApp.Objects
         Label scoreDisplay;
 
         /// <summary>
-        /// x and y are the grid size in squares; pnls is indexed [x][y] and must cover that size.
+        /// x and y are the grid size in squares; panels is indexed [x][y] and must cover that size.
         /// </summary>
-        public Game(Panel[][] pnls, Label scr, int x, int y) {
-            displayGrid = pnls;
+        public Game(Panel[][] panels, Label scoreLabel, int x, int y) {
+            displayGrid = panels;
             // The snake constructor paints square (0, 0) at once, so displayGrid has to be
             // assigned before this line.
             snake = new Snake(this);
-            scoreDisplay = scr;
+            scoreDisplay = scoreLabel;
             width = x;
             height = y;
         }

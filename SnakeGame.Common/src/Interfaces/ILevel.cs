@@ -3,8 +3,8 @@ namespace SnakeGame.Common.Interfaces
     public interface ILevel
     {
         /// <summary>
-        /// Writes walls into an existing grid; x and y are its width and height.
+        /// Writes walls into an existing grid of the given width and height.
         /// </summary>
-        void getPlayField(LocationStatus[][] statusGrid, int x, int y);
+        void getPlayField(LocationStatus[][] statusGrid, int width, int height);
     }
 }
