@@ -10,8 +10,7 @@ namespace SnakeGame.Common.Objects
             // ends.
             for (int i = 4; i<width-4;i++)
             {
-                int j = height / 2;
-                statusGrid[i][j] = LocationStatus.WALL;
+                statusGrid[i][height / 2] = LocationStatus.WALL;
             }
             base.getPlayField(statusGrid, width, height);
         }

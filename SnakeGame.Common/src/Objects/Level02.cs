@@ -10,10 +10,8 @@ namespace SnakeGame.Common.Objects
             // = 10 and x = 20.
             for (int j=4;j<height-4;j++)
             {
-                int i = width / 3;
-                int x = 2*width / 3;
-                statusGrid[i][j] = LocationStatus.WALL;
-                statusGrid[x][j] = LocationStatus.WALL;
+                statusGrid[width / 3][j] = LocationStatus.WALL;
+                statusGrid[2*width / 3][j] = LocationStatus.WALL;
 
 
             }

@@ -10,17 +10,14 @@ namespace SnakeGame.Common.Objects
             // it spans x = 8..31.
             for (int i=8;i<width-8;i++)
             {
-                int j = height / 2;
-                statusGrid[i][j] = LocationStatus.WALL;
+                statusGrid[i][height / 2] = LocationStatus.WALL;
             }
             // Two vertical walls at x = 4 and x = width - 4, leaving a 4-row gap at top and
             // bottom.
             for (int j=4;j<height-4;j++)
             {
-                int i = 4;
-                int x = width - 4;
-                statusGrid[i][j] = LocationStatus.WALL;
-                statusGrid[x][j] = LocationStatus.WALL;
+                statusGrid[4][j] = LocationStatus.WALL;
+                statusGrid[width - 4][j] = LocationStatus.WALL;
 
             }
             base.getPlayField(statusGrid, width, height);
